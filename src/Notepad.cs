@@ -1,0 +1,267 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace NotepadSharp
+{
+    /// <summary>
+    /// The main window: one multiline text box a tab, the menus that open the dialogs, and the
+    /// editor functions that the dialogs and the macros run by name.
+    /// </summary>
+    public class Notepad : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// The window that ScriptAction.Run hands its functions to. Set by the constructor.
+        /// </summary>
+        public static Notepad INSTANCE;
+
+        /// <summary>
+        /// A function that turns a text into another. A macro names it with FunctionType.TextFunction.
+        /// </summary>
+        public delegate string TextFunction(string text, ActionOptions options);
+
+        /// <summary>
+        /// A function that acts on the current tab's text box. A macro names it with
+        /// FunctionType.NotepadFunction.
+        /// </summary>
+        public delegate void NotepadFunction(ActionOptions options);
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.MenuStrip menuStrip;
+        private System.Windows.Forms.ToolStripMenuItem menuFile;
+        private System.Windows.Forms.ToolStripMenuItem menuNewTab;
+        private System.Windows.Forms.ToolStripMenuItem menuRunMacro;
+        private System.Windows.Forms.TabControl tabs;
+
+        public Notepad()
+        {
+            InitializeComponent();
+            INSTANCE = this;
+            NewTab();
+        }
+
+        /// <summary>
+        /// The text box of the selected tab.
+        /// </summary>
+        public TextBox CurrentTextBox
+        {
+            get { return (TextBox)tabs.SelectedTab.Controls[0]; }
+        }
+
+        /// <summary>
+        /// Adds an empty tab and selects it.
+        /// </summary>
+        public void NewTab()
+        {
+            TextBox box = new TextBox();
+            box.Multiline = true;
+            box.ScrollBars = ScrollBars.Both;
+            box.WordWrap = false;
+            box.AcceptsTab = true;
+            box.HideSelection = false;
+            box.Dock = DockStyle.Fill;
+
+            TabPage page = new TabPage("Sans titre " + (tabs.TabPages.Count + 1));
+            page.Controls.Add(box);
+            tabs.TabPages.Add(page);
+            tabs.SelectedTab = page;
+        }
+
+        /// <summary>
+        /// Replaces the text of the current tab, or of every tab with DoItForAllFiles, by what f
+        /// makes of it. With LinesByLines, f gets each line alone.
+        /// </summary>
+        public void RunFunction(TextFunction f, ActionOptions options)
+        {
+            IEnumerable<TabPage> pages = options.DoItForAllFiles
+                ? tabs.TabPages.Cast<TabPage>()
+                : new TabPage[] { tabs.SelectedTab };
+
+            foreach (TabPage page in pages)
+            {
+                TextBox box = (TextBox)page.Controls[0];
+                box.Text = options.LinesByLines
+                    ? EachLine(box.Text, line => f(line, options))
+                    : f(box.Text, options);
+            }
+        }
+
+        /// <summary>
+        /// Calls f for the current tab or, with DoItForAllFiles, once for each tab, made current
+        /// first.
+        /// </summary>
+        public void RunFunction(NotepadFunction f, ActionOptions options)
+        {
+            if (!options.DoItForAllFiles)
+            {
+                f(options);
+                return;
+            }
+
+            foreach (TabPage page in tabs.TabPages)
+            {
+                tabs.SelectedTab = page;
+                f(options);
+            }
+        }
+
+        #region Fonctions de texte
+
+        /// <summary>
+        /// The lines in ordinal order, or in the reverse order with Reverse.
+        /// </summary>
+        public static string SortLines(string text, ActionOptions options)
+        {
+            string[] lines = Lines(text);
+            Array.Sort(lines, StringComparer.Ordinal);
+            if (options.Reverse)
+                Array.Reverse(lines);
+            return JoinLines(text, lines);
+        }
+
+        /// <summary>
+        /// Drops each line that contains pattern, a regular expression with PatternIsRegex.
+        /// </summary>
+        public static string RemoveLines(string text, ActionOptions options)
+        {
+            return JoinLines(text, Lines(text).Where(line => options.PatternIsRegex
+                ? !Regex.IsMatch(line, options.pattern)
+                : !line.Contains(options.pattern)));
+        }
+
+        #endregion
+
+        #region Lignes
+
+        /// <summary>
+        /// The lines of text, whatever its line breaks.
+        /// </summary>
+        private static string[] Lines(string text)
+        {
+            return Regex.Split(text, "\r\n|\n|\r");
+        }
+
+        /// <summary>
+        /// Joins lines with the first line break of text, or with CR LF when it has none.
+        /// </summary>
+        private static string JoinLines(string text, IEnumerable<string> lines)
+        {
+            Match lineBreak = Regex.Match(text, "\r\n|\n|\r");
+            return string.Join(lineBreak.Success ? lineBreak.Value : "\r\n", lines);
+        }
+
+        /// <summary>
+        /// Calls f on each line alone and keeps the line breaks as they were.
+        /// </summary>
+        private static string EachLine(string text, Func<string, string> f)
+        {
+            // The group keeps the line breaks in the array, at the odd indexes.
+            string[] parts = Regex.Split(text, "(\r\n|\n|\r)");
+            for (int i = 0; i < parts.Length; i += 2)
+                parts[i] = f(parts[i]);
+            return string.Concat(parts);
+        }
+
+        #endregion
+
+        private void menuNewTab_Click(object sender, EventArgs e)
+        {
+            NewTab();
+        }
+
+        /// <summary>
+        /// Asks for a macro file, loads it and runs it on the open tabs.
+        /// </summary>
+        private void menuRunMacro_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "Macros (*.xml)|*.xml";
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+
+                Script script = Script.Load(dialog.FileName);
+                if (script != null && !script.Run())
+                    MessageBox.Show("La macro s'est arrêtée sur une erreur.", "Erreur",
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.menuStrip = new System.Windows.Forms.MenuStrip();
+            this.menuFile = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuNewTab = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuRunMacro = new System.Windows.Forms.ToolStripMenuItem();
+            this.tabs = new System.Windows.Forms.TabControl();
+            this.menuStrip.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // menuStrip
+            // 
+            this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuFile});
+            this.menuStrip.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip.Name = "menuStrip";
+            this.menuStrip.Size = new System.Drawing.Size(640, 24);
+            this.menuStrip.TabIndex = 0;
+            // 
+            // menuFile
+            // 
+            this.menuFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuNewTab,
+            this.menuRunMacro});
+            this.menuFile.Name = "menuFile";
+            this.menuFile.Text = "&Fichier";
+            // 
+            // menuNewTab
+            // 
+            this.menuNewTab.Name = "menuNewTab";
+            this.menuNewTab.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.T;
+            this.menuNewTab.Text = "&Nouvel onglet";
+            this.menuNewTab.Click += new System.EventHandler(this.menuNewTab_Click);
+            // 
+            // menuRunMacro
+            // 
+            this.menuRunMacro.Name = "menuRunMacro";
+            this.menuRunMacro.Text = "&Exécuter une macro...";
+            this.menuRunMacro.Click += new System.EventHandler(this.menuRunMacro_Click);
+            // 
+            // tabs
+            // 
+            this.tabs.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabs.Location = new System.Drawing.Point(0, 24);
+            this.tabs.Name = "tabs";
+            this.tabs.SelectedIndex = 0;
+            this.tabs.Size = new System.Drawing.Size(640, 456);
+            this.tabs.TabIndex = 1;
+            // 
+            // Notepad
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(640, 480);
+            this.Controls.Add(this.tabs);
+            this.Controls.Add(this.menuStrip);
+            this.MainMenuStrip = this.menuStrip;
+            this.Name = "Notepad";
+            this.Text = "NotepadSharp";
+            this.menuStrip.ResumeLayout(false);
+            this.menuStrip.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+    }
+}
