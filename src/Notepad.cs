@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -33,6 +35,11 @@ namespace NotepadSharp
         private System.Windows.Forms.ToolStripMenuItem menuFile;
         private System.Windows.Forms.ToolStripMenuItem menuNewTab;
         private System.Windows.Forms.ToolStripMenuItem menuRunMacro;
+        private System.Windows.Forms.ToolStripMenuItem menuText;
+        private System.Windows.Forms.ToolStripMenuItem menuPrefix;
+        private System.Windows.Forms.ToolStripMenuItem menuBlanks;
+        private System.Windows.Forms.ToolStripMenuItem menuCase;
+        private System.Windows.Forms.ToolStripMenuItem menuBase64;
         private System.Windows.Forms.TabControl tabs;
 
         public Notepad()
@@ -131,6 +138,115 @@ namespace NotepadSharp
                 : !line.Contains(options.pattern)));
         }
 
+        /// <summary>
+        /// Each line becomes before + line + after. With IgnoreEmptyLines, empty lines stay as
+        /// they are.
+        /// </summary>
+        public static string PrefixLines(string text, ActionOptions options)
+        {
+            return EachLine(text, line => options.IgnoreEmptyLines && line.Length == 0
+                ? line
+                : options.before + line + options.after);
+        }
+
+        /// <summary>
+        /// Removes the blanks that the options name, line by line. A tab is a blank only with
+        /// Tabs.
+        /// </summary>
+        public static string RemoveBlanks(string text, ActionOptions options)
+        {
+            string blanks = options.Tabs ? " \t" : " ";
+            if (options.IgnoreAccents)
+                text = RemoveAccents(text);
+
+            IEnumerable<string> lines = Lines(text).Select(line =>
+            {
+                if (options.Left)
+                    line = line.TrimStart(blanks.ToCharArray());
+                if (options.Right)
+                    line = line.TrimEnd(blanks.ToCharArray());
+                // Only the runs between two other characters: the ends are Left's and Right's.
+                if (options.IgnoreSpaces)
+                    line = Regex.Replace(line, "(?<=[^" + blanks + "])[" + blanks + "]+(?=[^" + blanks + "])", " ");
+                return line;
+            });
+
+            if (options.IgnoreEmptyLines)
+                lines = lines.Where(line => line.Trim().Length > 0);
+            // Bat (rem, ::), Vbs (') and Java (//) comment lines.
+            if (options.IgnoreComments)
+                lines = lines.Where(line => !Regex.IsMatch(line, @"^\s*(//|'|::|rem\b)", RegexOptions.IgnoreCase));
+
+            return JoinLines(text, lines);
+        }
+
+        /// <summary>
+        /// Accented letters become their plain letters.
+        /// </summary>
+        private static string RemoveAccents(string text)
+        {
+            // Decomposed, an accented letter is its plain letter followed by its accents.
+            return new string(text.Normalize(NormalizationForm.FormD)
+                .Where(c => CharUnicodeInfo.GetUnicodeCategory(c) != UnicodeCategory.NonSpacingMark)
+                .ToArray()).Normalize(NormalizationForm.FormC);
+        }
+
+        /// <summary>
+        /// Changes the case as CaseOptions, set by FCase, says. "Forced" leaves the rest of the
+        /// line, sentence or word as it is; "Only" puts it in lower case.
+        /// </summary>
+        public static string ChangeCase(string text, ActionOptions options)
+        {
+            switch (options.CaseOptions)
+            {
+                case "upper":
+                    return text.ToUpper();
+                case "lower":
+                    return text.ToLower();
+                case "reverse":
+                    return new string(text.Select(c => char.IsUpper(c) ? char.ToLower(c) : char.ToUpper(c)).ToArray());
+                case "LinesFirstForced":
+                    return EachLine(text, line => UpperFirstLetter(line, false));
+                case "LinesFirstOnly":
+                    return EachLine(text, line => UpperFirstLetter(line, true));
+                case "SentencesFirstForced":
+                    // The start of the text, or an end of sentence, up to the next letter.
+                    return Regex.Replace(text, @"(^|[.!?])\P{L}*\p{L}", m => UpperFirstLetter(m.Value, false));
+                case "WordsFirstForced":
+                    return Regex.Replace(text, @"\S+", m => UpperFirstLetter(m.Value, false));
+                case "WordsFirstOnly":
+                    return Regex.Replace(text, @"\S+", m => UpperFirstLetter(m.Value, true));
+                default:
+                    return text;
+            }
+        }
+
+        /// <summary>
+        /// Puts the first letter of text in upper case and, with restLower, the rest in lower
+        /// case.
+        /// </summary>
+        private static string UpperFirstLetter(string text, bool restLower)
+        {
+            Match letter = Regex.Match(text, @"\p{L}");
+            if (!letter.Success)
+                return text;
+
+            string rest = text.Substring(letter.Index + 1);
+            return text.Substring(0, letter.Index) + char.ToUpper(letter.Value[0])
+                + (restLower ? rest.ToLower() : rest);
+        }
+
+        /// <summary>
+        /// Encodes the UTF-8 bytes of text in base64 or, with Reverse, decodes it. Text that is not
+        /// base64 raises a FormatException.
+        /// </summary>
+        public static string Base64(string text, ActionOptions options)
+        {
+            return options.Reverse
+                ? Encoding.UTF8.GetString(Convert.FromBase64String(text))
+                : Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
+        }
+
         #endregion
 
         #region Lignes
@@ -172,6 +288,48 @@ namespace NotepadSharp
         }
 
         /// <summary>
+        /// Shows a dialog and, on OK, hands the options it returns in Tag to run. An error of the
+        /// function is shown in a box.
+        /// </summary>
+        private void RunDialog(Form dialog, Action<ActionOptions> run)
+        {
+            using (dialog)
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+
+                try
+                {
+                    run((ActionOptions)dialog.Tag);
+                }
+                catch (Exception erreur)
+                {
+                    MessageBox.Show(erreur.Message, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+        }
+
+        private void menuPrefix_Click(object sender, EventArgs e)
+        {
+            RunDialog(new FPrefix(), options => RunFunction(PrefixLines, options));
+        }
+
+        private void menuBlanks_Click(object sender, EventArgs e)
+        {
+            RunDialog(new FBlanks(), options => RunFunction(RemoveBlanks, options));
+        }
+
+        private void menuCase_Click(object sender, EventArgs e)
+        {
+            RunDialog(new FCase(), options => RunFunction(ChangeCase, options));
+        }
+
+        private void menuBase64_Click(object sender, EventArgs e)
+        {
+            RunDialog(new FBase64(), options => RunFunction(Base64, options));
+        }
+
+        /// <summary>
         /// Asks for a macro file, loads it and runs it on the open tabs.
         /// </summary>
         private void menuRunMacro_Click(object sender, EventArgs e)
@@ -204,6 +362,11 @@ namespace NotepadSharp
             this.menuFile = new System.Windows.Forms.ToolStripMenuItem();
             this.menuNewTab = new System.Windows.Forms.ToolStripMenuItem();
             this.menuRunMacro = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuText = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuPrefix = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuBlanks = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuCase = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuBase64 = new System.Windows.Forms.ToolStripMenuItem();
             this.tabs = new System.Windows.Forms.TabControl();
             this.menuStrip.SuspendLayout();
             this.SuspendLayout();
@@ -211,7 +374,8 @@ namespace NotepadSharp
             // menuStrip
             // 
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menuFile});
+            this.menuFile,
+            this.menuText});
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
             this.menuStrip.Size = new System.Drawing.Size(640, 24);
@@ -237,6 +401,40 @@ namespace NotepadSharp
             this.menuRunMacro.Name = "menuRunMacro";
             this.menuRunMacro.Text = "&Exécuter une macro...";
             this.menuRunMacro.Click += new System.EventHandler(this.menuRunMacro_Click);
+            // 
+            // menuText
+            // 
+            this.menuText.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuPrefix,
+            this.menuBlanks,
+            this.menuCase,
+            this.menuBase64});
+            this.menuText.Name = "menuText";
+            this.menuText.Text = "&Texte";
+            // 
+            // menuPrefix
+            // 
+            this.menuPrefix.Name = "menuPrefix";
+            this.menuPrefix.Text = "Ajouter un &préfixe/suffixe...";
+            this.menuPrefix.Click += new System.EventHandler(this.menuPrefix_Click);
+            // 
+            // menuBlanks
+            // 
+            this.menuBlanks.Name = "menuBlanks";
+            this.menuBlanks.Text = "Supprimer les &blancs...";
+            this.menuBlanks.Click += new System.EventHandler(this.menuBlanks_Click);
+            // 
+            // menuCase
+            // 
+            this.menuCase.Name = "menuCase";
+            this.menuCase.Text = "Modifier la &case...";
+            this.menuCase.Click += new System.EventHandler(this.menuCase_Click);
+            // 
+            // menuBase64
+            // 
+            this.menuBase64.Name = "menuBase64";
+            this.menuBase64.Text = "Crypter et décrypter en Base&64...";
+            this.menuBase64.Click += new System.EventHandler(this.menuBase64_Click);
             // 
             // tabs
             // 

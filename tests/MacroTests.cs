@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Management.Automation;
 using System.Windows.Forms;
 using Xunit;
@@ -76,6 +77,21 @@ namespace NotepadSharp.Tests
         public void SortLinesIsOrdinal()
         {
             Assert.Equal("B\na\nb", Notepad.SortLines("b\na\nB", new ActionOptions()));
+        }
+
+        [Fact]
+        public void TextFunctionChangesEveryTabWithDoItForAllFiles()
+        {
+            using (Notepad notepad = Ui.Open("b\na"))
+            {
+                notepad.NewTab();
+                notepad.CurrentTextBox.Text = "d\nc";
+                notepad.RunFunction(Notepad.SortLines, new ActionOptions { DoItForAllFiles = true });
+
+                Assert.Equal("c\nd", notepad.CurrentTextBox.Text);
+                ((TabControl)notepad.Controls.Find("tabs", false).Single()).SelectedIndex = 0;
+                Assert.Equal("a\nb", notepad.CurrentTextBox.Text);
+            }
         }
 
         [Fact]
