@@ -45,10 +45,13 @@ namespace NotepadSharp {
 
 			// type is "char" or "line". StartPosition holds the number from the matching box,
 			// which ranges from 0 to its maximum.
-			Options.type = this.radioChar.Checked ? "char" : "line";
+			// Both numbers and the choices are also kept in static fields to preset the next opening.
+			Options.type = (IsChar = this.radioChar.Checked) ? "char" : "line";
+			NumChar = (int)this.txtChar.Value;
+			NumLine = (int)this.txtLine.Value;
 			Options.StartPosition = this.radioChar.Checked ? (int)this.txtChar.Value : (int)this.txtLine.Value;
 			// Reverse asks for the count to start from the bottom of the text.
-			Options.Reverse = this.chkFromBottom.Checked;
+			FromBottom = Options.Reverse = this.chkFromBottom.Checked;
 			
 			Tag = Options;
 		}
@@ -61,6 +64,10 @@ namespace NotepadSharp {
 			else
 				this.radioLines.Checked = true;
 
+			// The maximums first: a value above the current Maximum (100 at first) throws.
+			this.txtChar.Maximum = MaxChar;
+			this.txtLine.Maximum = MaxLine;
+
 			// Clamped so the preset value never exceeds the current text's size.
 			this.txtChar.Value = Math.Min (NumChar, MaxChar);
 			this.txtLine.Value = Math.Min (NumLine, MaxLine);
@@ -68,9 +75,6 @@ namespace NotepadSharp {
 			// Shows the upper bound, e.g. "/250" for 250 lines.
 			this.labChar.Text = "/" + MaxChar;
 			this.labLines.Text = "/" + MaxLine;
-
-			this.txtChar.Maximum = MaxChar;
-			this.txtLine.Maximum = MaxLine;
 
 			this.chkFromBottom.Checked = FromBottom;
 		}

@@ -35,6 +35,10 @@ namespace NotepadSharp
         private System.Windows.Forms.ToolStripMenuItem menuFile;
         private System.Windows.Forms.ToolStripMenuItem menuNewTab;
         private System.Windows.Forms.ToolStripMenuItem menuRunMacro;
+        private System.Windows.Forms.ToolStripMenuItem menuEdit;
+        private System.Windows.Forms.ToolStripMenuItem menuSearch;
+        private System.Windows.Forms.ToolStripMenuItem menuReplace;
+        private System.Windows.Forms.ToolStripMenuItem menuJump;
         private System.Windows.Forms.ToolStripMenuItem menuText;
         private System.Windows.Forms.ToolStripMenuItem menuPrefix;
         private System.Windows.Forms.ToolStripMenuItem menuBlanks;
@@ -249,6 +253,113 @@ namespace NotepadSharp
 
         #endregion
 
+        #region Fonctions de la fenêtre
+
+        /// <summary>
+        /// Moves the caret to the start of a line (type "line", counted from 1) or to a position
+        /// (type "char", counted from 0). With Reverse, both are counted from the bottom.
+        /// </summary>
+        public static void Jump(ActionOptions options)
+        {
+            TextBox box = INSTANCE.CurrentTextBox;
+            string text = box.Text;
+            int position;
+
+            if (options.type == "char")
+                position = options.Reverse ? text.Length - options.StartPosition : options.StartPosition;
+            else
+            {
+                int[] lineStarts = new[] { 0 }.Concat(Regex.Matches(text, "\r\n|\n|\r").Cast<Match>()
+                    .Select(lineBreak => lineBreak.Index + lineBreak.Length)).ToArray();
+                // Line 0 goes to the first line; from the bottom, line 1 is the last one.
+                int line = options.Reverse ? lineStarts.Length - options.StartPosition : options.StartPosition - 1;
+                position = lineStarts[Math.Max(0, Math.Min(line, lineStarts.Length - 1))];
+            }
+
+            Select(box, Math.Max(0, Math.Min(position, text.Length)), 0);
+            box.ScrollToCaret();
+        }
+
+        /// <summary>
+        /// Finds or, when after is set, replaces before: the next match (OnlyOne) or all of them.
+        /// The next match is searched from the caret, towards the top with Reverse; InSelectionOnly
+        /// keeps to the current selection.
+        /// </summary>
+        public static void Search(ActionOptions options)
+        {
+            TextBox box = INSTANCE.CurrentTextBox;
+            string text = box.Text;
+            // Under Mono, SelectionLength counts each line break inside the selection twice over.
+            int selectionStart = box.SelectionStart;
+            int selectionEnd = selectionStart + box.SelectedText.Length;
+            int areaStart = options.InSelectionOnly ? selectionStart : 0;
+            int areaEnd = options.InSelectionOnly ? selectionEnd : text.Length;
+
+            Regex regex = new Regex(options.PatternIsRegex ? options.before : Regex.Escape(options.before),
+                (options.IgnoreCase ? RegexOptions.IgnoreCase : RegexOptions.None)
+                | (options.Reverse ? RegexOptions.RightToLeft : RegexOptions.None));
+            // Plain text replaces as it is: "$" would name a group.
+            string replacement = options.PatternIsRegex || options.after == null
+                ? options.after
+                : options.after.Replace("$", "$$");
+
+            if (options.OnlyOne)
+            {
+                int from = options.Reverse || options.InSelectionOnly ? areaStart : selectionEnd;
+                int to = options.Reverse && !options.InSelectionOnly ? selectionStart : areaEnd;
+                Match match = regex.Match(text.Substring(from, to - from));
+                if (!match.Success)
+                {
+                    Inform(options, "Impossible de trouver « " + options.before + " ».");
+                    return;
+                }
+
+                string selected = match.Value;
+                if (replacement != null)
+                {
+                    selected = match.Result(replacement);
+                    box.Text = text.Substring(0, from + match.Index) + selected
+                        + text.Substring(from + match.Index + match.Length);
+                }
+                Select(box, from + match.Index, selected.Length);
+                box.ScrollToCaret();
+                return;
+            }
+
+            string area = text.Substring(areaStart, areaEnd - areaStart);
+            int count = regex.Matches(area).Count;
+            if (count == 0)
+                Inform(options, "Impossible de trouver « " + options.before + " ».");
+            else if (replacement == null)
+                Inform(options, count + " occurrence(s) de « " + options.before + " » trouvée(s).");
+            else
+            {
+                box.Text = text.Substring(0, areaStart) + regex.Replace(area, replacement) + text.Substring(areaEnd);
+                Inform(options, count + " occurrence(s) de « " + options.before + " » remplacée(s).");
+            }
+        }
+
+        /// <summary>
+        /// Selects length characters from start. Under Mono, Select may leave an earlier selection
+        /// in place unless it is cleared first.
+        /// </summary>
+        private static void Select(TextBox box, int start, int length)
+        {
+            box.SelectionLength = 0;
+            box.Select(start, length);
+        }
+
+        /// <summary>
+        /// Shows an information box, unless the options ask to run silently.
+        /// </summary>
+        private static void Inform(ActionOptions options, string message)
+        {
+            if (!options.RunSilently)
+                MessageBox.Show(message, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        #endregion
+
         #region Lignes
 
         /// <summary>
@@ -309,6 +420,31 @@ namespace NotepadSharp
             }
         }
 
+        private void menuSearch_Click(object sender, EventArgs e)
+        {
+            ShowSearch(false);
+        }
+
+        private void menuReplace_Click(object sender, EventArgs e)
+        {
+            ShowSearch(true);
+        }
+
+        private void ShowSearch(bool isReplacement)
+        {
+            FSearch dialog = new FSearch(isReplacement);
+            dialog.HasSelection = CurrentTextBox.SelectionLength > 0;
+            RunDialog(dialog, options => RunFunction(Search, options));
+        }
+
+        private void menuJump_Click(object sender, EventArgs e)
+        {
+            FJump dialog = new FJump();
+            dialog.MaxLine = Lines(CurrentTextBox.Text).Length;
+            dialog.MaxChar = CurrentTextBox.Text.Length;
+            RunDialog(dialog, options => RunFunction(Jump, options));
+        }
+
         private void menuPrefix_Click(object sender, EventArgs e)
         {
             RunDialog(new FPrefix(), options => RunFunction(PrefixLines, options));
@@ -362,6 +498,10 @@ namespace NotepadSharp
             this.menuFile = new System.Windows.Forms.ToolStripMenuItem();
             this.menuNewTab = new System.Windows.Forms.ToolStripMenuItem();
             this.menuRunMacro = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuEdit = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuSearch = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuReplace = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuJump = new System.Windows.Forms.ToolStripMenuItem();
             this.menuText = new System.Windows.Forms.ToolStripMenuItem();
             this.menuPrefix = new System.Windows.Forms.ToolStripMenuItem();
             this.menuBlanks = new System.Windows.Forms.ToolStripMenuItem();
@@ -375,6 +515,7 @@ namespace NotepadSharp
             // 
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuFile,
+            this.menuEdit,
             this.menuText});
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
@@ -401,6 +542,36 @@ namespace NotepadSharp
             this.menuRunMacro.Name = "menuRunMacro";
             this.menuRunMacro.Text = "&Exécuter une macro...";
             this.menuRunMacro.Click += new System.EventHandler(this.menuRunMacro_Click);
+            // 
+            // menuEdit
+            // 
+            this.menuEdit.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuSearch,
+            this.menuReplace,
+            this.menuJump});
+            this.menuEdit.Name = "menuEdit";
+            this.menuEdit.Text = "É&dition";
+            // 
+            // menuSearch
+            // 
+            this.menuSearch.Name = "menuSearch";
+            this.menuSearch.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F;
+            this.menuSearch.Text = "&Rechercher...";
+            this.menuSearch.Click += new System.EventHandler(this.menuSearch_Click);
+            // 
+            // menuReplace
+            // 
+            this.menuReplace.Name = "menuReplace";
+            this.menuReplace.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.H;
+            this.menuReplace.Text = "R&emplacer...";
+            this.menuReplace.Click += new System.EventHandler(this.menuReplace_Click);
+            // 
+            // menuJump
+            // 
+            this.menuJump.Name = "menuJump";
+            this.menuJump.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.G;
+            this.menuJump.Text = "&Aller à...";
+            this.menuJump.Click += new System.EventHandler(this.menuJump_Click);
             // 
             // menuText
             // 
