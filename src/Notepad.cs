@@ -30,6 +30,11 @@ namespace NotepadSharp
         /// </summary>
         public delegate void NotepadFunction(ActionOptions options);
 
+        /// <summary>
+        /// A line break, whichever system wrote it.
+        /// </summary>
+        private const string LineBreak = "\r\n|\n|\r";
+
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.MenuStrip menuStrip;
         private System.Windows.Forms.ToolStripMenuItem menuFile;
@@ -160,15 +165,16 @@ namespace NotepadSharp
         public static string RemoveBlanks(string text, ActionOptions options)
         {
             string blanks = options.Tabs ? " \t" : " ";
+            char[] blankChars = blanks.ToCharArray();
             if (options.IgnoreAccents)
                 text = RemoveAccents(text);
 
             IEnumerable<string> lines = Lines(text).Select(line =>
             {
                 if (options.Left)
-                    line = line.TrimStart(blanks.ToCharArray());
+                    line = line.TrimStart(blankChars);
                 if (options.Right)
-                    line = line.TrimEnd(blanks.ToCharArray());
+                    line = line.TrimEnd(blankChars);
                 // Only the runs between two other characters: the ends are Left's and Right's.
                 if (options.IgnoreSpaces)
                     line = Regex.Replace(line, "(?<=[^" + blanks + "])[" + blanks + "]+(?=[^" + blanks + "])", " ");
@@ -269,7 +275,7 @@ namespace NotepadSharp
                 position = options.Reverse ? text.Length - options.StartPosition : options.StartPosition;
             else
             {
-                int[] lineStarts = new[] { 0 }.Concat(Regex.Matches(text, "\r\n|\n|\r").Cast<Match>()
+                int[] lineStarts = new[] { 0 }.Concat(Regex.Matches(text, LineBreak).Cast<Match>()
                     .Select(lineBreak => lineBreak.Index + lineBreak.Length)).ToArray();
                 // Line 0 goes to the first line; from the bottom, line 1 is the last one.
                 int line = options.Reverse ? lineStarts.Length - options.StartPosition : options.StartPosition - 1;
@@ -303,6 +309,8 @@ namespace NotepadSharp
                 ? options.after
                 : options.after.Replace("$", "$$");
 
+            string notFound = "Impossible de trouver « " + options.before + " ».";
+
             if (options.OnlyOne)
             {
                 int from = options.Reverse || options.InSelectionOnly ? areaStart : selectionEnd;
@@ -310,7 +318,7 @@ namespace NotepadSharp
                 Match match = regex.Match(text.Substring(from, to - from));
                 if (!match.Success)
                 {
-                    Inform(options, "Impossible de trouver « " + options.before + " ».");
+                    Inform(options, notFound);
                     return;
                 }
 
@@ -329,7 +337,7 @@ namespace NotepadSharp
             string area = text.Substring(areaStart, areaEnd - areaStart);
             int count = regex.Matches(area).Count;
             if (count == 0)
-                Inform(options, "Impossible de trouver « " + options.before + " ».");
+                Inform(options, notFound);
             else if (replacement == null)
                 Inform(options, count + " occurrence(s) de « " + options.before + " » trouvée(s).");
             else
@@ -367,7 +375,7 @@ namespace NotepadSharp
         /// </summary>
         private static string[] Lines(string text)
         {
-            return Regex.Split(text, "\r\n|\n|\r");
+            return Regex.Split(text, LineBreak);
         }
 
         /// <summary>
@@ -375,7 +383,7 @@ namespace NotepadSharp
         /// </summary>
         private static string JoinLines(string text, IEnumerable<string> lines)
         {
-            Match lineBreak = Regex.Match(text, "\r\n|\n|\r");
+            Match lineBreak = Regex.Match(text, LineBreak);
             return string.Join(lineBreak.Success ? lineBreak.Value : "\r\n", lines);
         }
 
@@ -385,7 +393,7 @@ namespace NotepadSharp
         private static string EachLine(string text, Func<string, string> f)
         {
             // The group keeps the line breaks in the array, at the odd indexes.
-            string[] parts = Regex.Split(text, "(\r\n|\n|\r)");
+            string[] parts = Regex.Split(text, "(" + LineBreak + ")");
             for (int i = 0; i < parts.Length; i += 2)
                 parts[i] = f(parts[i]);
             return string.Concat(parts);
