@@ -93,10 +93,13 @@ namespace NotepadSharp
 
             try
             {
-                TextReader READER = new StreamReader(FileName, Encoding.UTF8);
-                XmlSerializer SERIALIZER = new XmlSerializer(typeof(Script));
-                result = (Script)SERIALIZER.Deserialize(READER);
-                READER.Close();
+                // using closes the file even when Deserialize throws.
+                using (TextReader READER = new StreamReader(FileName, Encoding.UTF8))
+                {
+                    XmlSerializer SERIALIZER = new XmlSerializer(typeof(Script));
+                    result = (Script)SERIALIZER.Deserialize(READER);
+                    READER.Close();
+                }
 
                 // Set after loading because Filename is not stored in the file.
                 result.Filename = FileName;
@@ -283,7 +286,7 @@ namespace NotepadSharp
 
         }
 
-        public string  ToString()
+        public override string ToString()
         {
  	         // For example, "SortLines (TextFunction)".
  	         return Function + " (" + this.FuncType + ")";
