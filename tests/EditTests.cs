@@ -8,7 +8,7 @@ namespace NotepadSharp.Tests
     {
         const string ThreeLines = "un\r\ndeux\r\ntrois";
 
-        static ActionOptions Jump(string text, int max, params (string, object)[] settings)
+        static ActionOptions Jump(int max, params (string, object)[] settings)
         {
             using (FJump dialog = new FJump { MaxLine = max, MaxChar = max })
                 return Ui.Accept(dialog, "butOk", settings);
@@ -34,7 +34,7 @@ namespace NotepadSharp.Tests
         {
             using (Notepad notepad = Ui.Open(ThreeLines))
             {
-                notepad.RunFunction(Notepad.Jump, Jump(ThreeLines, 3, ("radioLines", true), ("txtLine", 2), ("chkFromBottom", false)));
+                notepad.RunFunction(Notepad.Jump, Jump(3, ("radioLines", true), ("txtLine", 2), ("chkFromBottom", false)));
                 Assert.Equal(4, notepad.CurrentTextBox.SelectionStart);
             }
         }
@@ -82,7 +82,7 @@ namespace NotepadSharp.Tests
         [Fact]
         public void JumpDialogOpensWithTheLastAcceptedValues()
         {
-            Jump("", 200, ("radioChar", true), ("txtChar", 150), ("chkFromBottom", true));
+            Jump(200, ("radioChar", true), ("txtChar", 150), ("chkFromBottom", true));
             using (FJump dialog = new FJump { MaxLine = 200, MaxChar = 200 })
             {
                 dialog.Show();
