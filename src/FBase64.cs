@@ -1,9 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Management.Automation;
-using Microsoft.Win32;
-using System.Runtime.CompilerServices;
 using System.ComponentModel;
 
 namespace NotepadSharp {

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Management.Automation;
-using Microsoft.Win32;
-using System.Runtime.CompilerServices;
 using System.ComponentModel;
 
 namespace NotepadSharp {
