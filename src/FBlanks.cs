@@ -15,7 +15,7 @@ namespace NotepadSharp
         /// Defaults for the first opening in the process: the trim, superfluous-blank and tab
         /// options start on, and accent, empty-line and comment options start off.
         /// </summary>
-        private static bool Left=true, Right=true, Superflu=true, Tab=true, Accent=false, Empty=false, Comment=false;
+        private static bool TrimLeft=true, TrimRight=true, Superflu=true, Tab=true, Accent=false, Empty=false, Comment=false;
        
        
 
@@ -42,8 +42,8 @@ namespace NotepadSharp
         {
             // Each line updates both the remembered static and the returned Options. Cancel skips
             // this method, so the remembered values stay unchanged.
-            Left = Options.Left = chkTrimLeft.Checked;
-            Right = Options.Right = chkTrimRight.Checked;
+            TrimLeft = Options.Left = chkTrimLeft.Checked;
+            TrimRight = Options.Right = chkTrimRight.Checked;
             Tab = Options.Tabs = chkTrimTab.Checked;
             Superflu = Options.IgnoreSpaces = chkRemoveSuperflu.Checked;
             Accent = Options.IgnoreAccents = chkReplaceAccents.Checked;
@@ -57,8 +57,8 @@ namespace NotepadSharp
         /// </summary>
         private void FBlanks_Load(object sender, EventArgs e)
         {
-            chkTrimLeft.Checked = Left;
-            chkTrimRight.Checked = Right;
+            chkTrimLeft.Checked = TrimLeft;
+            chkTrimRight.Checked = TrimRight;
             chkTrimTab.Checked = Tab;
             chkRemoveSuperflu.Checked = Superflu;
             chkReplaceAccents.Checked = Accent;
