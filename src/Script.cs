@@ -184,22 +184,22 @@ namespace NotepadSharp
         /// </summary>
         static Delegate  GetFunction(FunctionType type, string name)
         {
-            System.Reflection.MethodInfo mfname = null;
+            System.Reflection.MethodInfo method = null;
 
             switch (type)
             {
                 case FunctionType.TextFunction:
-                     mfname = typeof(Notepad).GetMethod(name, 
+                     method = typeof(Notepad).GetMethod(name, 
                                 new Type[] { typeof(string), typeof(ActionOptions) });
                      return Delegate.CreateDelegate(
-                         typeof(Notepad.TextFunction), null, mfname, false);
+                         typeof(Notepad.TextFunction), null, method, false);
 
                 case FunctionType.NotepadFunction:
 
-                    mfname = typeof(Notepad).GetMethod(name,
+                    method = typeof(Notepad).GetMethod(name,
                                new Type[] {  typeof(ActionOptions) });
 
-                    return Delegate.CreateDelegate(typeof(Notepad.NotepadFunction), null, mfname, false);
+                    return Delegate.CreateDelegate(typeof(Notepad.NotepadFunction), null, method, false);
 
                 default:
                     throw new Exception(type.ToString() + " FunctionType not supported");
